@@ -55,6 +55,7 @@ namespace Loxone_KNX_Import
             }
             catch (XmlException)
             {
+                // keine XML-Datei, wird unten als ungültige Loxone Config Datei gemeldet
             }
 
             if (config == null || config.Root.Name != "ControlList" || Objekt(config, "Document") == null || Objekt(config, "EIBactorCaption") == null || Objekt(config, "EIBsensorCaption") == null)
