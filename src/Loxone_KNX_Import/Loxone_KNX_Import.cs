@@ -58,7 +58,7 @@ namespace Loxone_KNX_Import
 
                 // Count before reading, so the difference after the loop gives the number of lines
                 // that were parsed successfully from this file only.
-                int AnzKeySensor = adressobjekte.Count();
+                int AnzNeueAdressen = adressobjekte.Count();
 
 				string openPath = ""; //Pfad der Quelldatei
 				openPath = openFileDialog1.FileName.ToString();
@@ -87,8 +87,8 @@ namespace Loxone_KNX_Import
 
                 // Example: 12 entries of other kinds before, 40 after reading, gives 28 new
                 // actuator addresses.
-                AnzKeySensor = adressobjekte.Count - AnzKeySensor;
-				tbx_Info.Text = AnzKeySensor + " gültige Aktor-Adressen gefunden." + Environment.NewLine + Environment.NewLine + "Weitere Quellpfade oder Loxone Config Datei wählen.";
+                AnzNeueAdressen = adressobjekte.Count - AnzNeueAdressen;
+				tbx_Info.Text = AnzNeueAdressen + " gültige Aktor-Adressen gefunden." + Environment.NewLine + Environment.NewLine + "Weitere Quellpfade oder Loxone Config Datei wählen.";
 			}
 			else
 			{
@@ -116,7 +116,7 @@ namespace Loxone_KNX_Import
                 //entferne eventuelle bestehende ESF-Dateien für den gleichen Zweck
                 adressobjekte.RemoveAll(x => x.Datenrichtung == Datenrichtung.ErwAktor);
 
-                int AnzKeySensor = adressobjekte.Count();
+                int AnzNeueAdressen = adressobjekte.Count();
 
                 string openPath = ""; //Pfad der Quelldatei
                 openPath = openFileDialog1.FileName.ToString();
@@ -140,8 +140,8 @@ namespace Loxone_KNX_Import
 
                 // Shown after every successful load of this kind, even when no line was valid.
                 MessageBox.Show("Der Gruppenadresse wird standardmässig :0 angefügt, weitere Einstellungen sind in der Loxone Config zu tätigen!", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                AnzKeySensor = adressobjekte.Count - AnzKeySensor;
-                tbx_Info.Text = AnzKeySensor + " gültige erweiterte Aktor-Adressen gefunden." + Environment.NewLine + Environment.NewLine + "Weitere Quellpfade oder Loxone Config Datei wählen.";
+                AnzNeueAdressen = adressobjekte.Count - AnzNeueAdressen;
+                tbx_Info.Text = AnzNeueAdressen + " gültige erweiterte Aktor-Adressen gefunden." + Environment.NewLine + Environment.NewLine + "Weitere Quellpfade oder Loxone Config Datei wählen.";
             }
             else
             {
@@ -169,7 +169,7 @@ namespace Loxone_KNX_Import
                 //entferne eventuelle bestehende ESF-Dateien für den gleichen Zweck
                 adressobjekte.RemoveAll(x => x.Datenrichtung == Datenrichtung.Sensor);
 
-                int AnzKeySensor = adressobjekte.Count();
+                int AnzNeueAdressen = adressobjekte.Count();
 
 				string openPath = ""; //Pfad der Quelldatei
 				openPath = openFileDialog1.FileName.ToString();
@@ -191,8 +191,8 @@ namespace Loxone_KNX_Import
 				
 				streamReader.Close();
 
-                AnzKeySensor = adressobjekte.Count - AnzKeySensor;
-				tbx_Info.Text = AnzKeySensor + " gültige Sensor-Adressen gefunden." + Environment.NewLine + Environment.NewLine + "Weitere Quellpfade oder Loxone Config Datei wählen.";
+                AnzNeueAdressen = adressobjekte.Count - AnzNeueAdressen;
+				tbx_Info.Text = AnzNeueAdressen + " gültige Sensor-Adressen gefunden." + Environment.NewLine + Environment.NewLine + "Weitere Quellpfade oder Loxone Config Datei wählen.";
 			}
 			else
 			{
@@ -220,7 +220,7 @@ namespace Loxone_KNX_Import
                 //entferne eventuelle bestehende ESF-Dateien für den gleichen Zweck
                 adressobjekte.RemoveAll(x => x.Datenrichtung == Datenrichtung.ErwSensor);
 
-                int AnzKeySensor = adressobjekte.Count();
+                int AnzNeueAdressen = adressobjekte.Count();
 
                 string openPath = ""; //Pfad der Quelldatei
                 openPath = openFileDialog1.FileName.ToString();
@@ -244,8 +244,8 @@ namespace Loxone_KNX_Import
 
                 // Shown after every successful load of this kind, even when no line was valid.
                 MessageBox.Show("Die Gruppenadresse wird standardmässig unter Impuls eingetragen, weitere Einstellungen sind in der Loxone Config zu tätigen!", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                AnzKeySensor = adressobjekte.Count - AnzKeySensor;
-                tbx_Info.Text = AnzKeySensor + " gültige erweiterte Sensor-Adressen gefunden." + Environment.NewLine + Environment.NewLine + "Weitere Quellpfade oder Loxone Config Datei wählen.";
+                AnzNeueAdressen = adressobjekte.Count - AnzNeueAdressen;
+                tbx_Info.Text = AnzNeueAdressen + " gültige erweiterte Sensor-Adressen gefunden." + Environment.NewLine + Environment.NewLine + "Weitere Quellpfade oder Loxone Config Datei wählen.";
             }
             else
             {
