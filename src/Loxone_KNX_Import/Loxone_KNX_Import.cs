@@ -281,22 +281,22 @@ namespace Loxone_KNX_Import
                 {
                     // Init reports addresses already present in the config file through doppelte;
                     // by the check below, a true result means no usable template was accepted.
-                    bool ExistsTemplate = LoxoneXML.Init(Pfad, out LoxMeldung, out doppelte);
+                    bool TemplateFehlt = LoxoneXML.Init(Pfad, out LoxMeldung, out doppelte);
                     // A true result with no template means no matching template was found; the
                     // user may fall back to the most recent one, which may produce an unusable
                     // config file.
-                    if (ExistsTemplate && LoxoneXML.lox_Template == null)
+                    if (TemplateFehlt && LoxoneXML.lox_Template == null)
                     {
                         DialogResult dialogResult = MessageBox.Show("Kein passendes Template gefunden, soll das aktuellst vorhandene verwendet werden?" + Environment.NewLine + "Dies kann zu einer unbrauchbaren Loxone Config Datei führen.", "kein Template", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                         if (dialogResult == DialogResult.Yes)
                         {
-                            ExistsTemplate = LoxoneXML.InitLastTemplate(out LoxMeldung);
+                            TemplateFehlt = LoxoneXML.InitLastTemplate(out LoxMeldung);
                         }
                     }
 
                     // Duplicates are only offered for removal when a template is available;
                     // otherwise the path box is marked invalid.
-                    if (!ExistsTemplate)
+                    if (!TemplateFehlt)
                     {
                         foreach (Adressobjekt item in doppelte) 
                         {
