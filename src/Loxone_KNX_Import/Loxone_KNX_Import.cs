@@ -16,7 +16,7 @@ namespace Loxone_KNX_Import
 		/// Holds the addresses of all four source kinds in one list; each kind is told apart only
 		/// by its Datenrichtung, so loading a file replaces just the entries of its own kind.
 		/// </summary>
-		private System.Collections.Generic.List<Adressobjekt> adressobjekte = new System.Collections.Generic.List<Adressobjekt>();
+		private List<Adressobjekt> adressobjekte = new List<Adressobjekt>();
 
 	    #region Constructor
 
@@ -58,10 +58,9 @@ namespace Loxone_KNX_Import
 
                 // Count before reading, so the difference after the loop gives the number of lines
                 // that were parsed successfully from this file only.
-                int AnzNeueAdressen = adressobjekte.Count();
+                int AnzNeueAdressen = adressobjekte.Count;
 
-				string openPath = ""; //Pfad der Quelldatei
-				openPath = openFileDialog1.FileName.ToString();
+				string openPath = openFileDialog1.FileName; //Pfad der Quelldatei
 				tbx_Aktorpfad.Text = openPath;
 				
 				// ESF exports are read as Windows-1252; a different encoding would garble umlauts
@@ -116,10 +115,9 @@ namespace Loxone_KNX_Import
                 //entferne eventuelle bestehende ESF-Dateien für den gleichen Zweck
                 adressobjekte.RemoveAll(x => x.Datenrichtung == Datenrichtung.ErwAktor);
 
-                int AnzNeueAdressen = adressobjekte.Count();
+                int AnzNeueAdressen = adressobjekte.Count;
 
-                string openPath = ""; //Pfad der Quelldatei
-                openPath = openFileDialog1.FileName.ToString();
+                string openPath = openFileDialog1.FileName; //Pfad der Quelldatei
                 tbx_ErwAktorpfad.Text = openPath;
 
                 StreamReader streamReader = new StreamReader(openPath, System.Text.Encoding.GetEncoding(1252));
@@ -169,10 +167,9 @@ namespace Loxone_KNX_Import
                 //entferne eventuelle bestehende ESF-Dateien für den gleichen Zweck
                 adressobjekte.RemoveAll(x => x.Datenrichtung == Datenrichtung.Sensor);
 
-                int AnzNeueAdressen = adressobjekte.Count();
+                int AnzNeueAdressen = adressobjekte.Count;
 
-				string openPath = ""; //Pfad der Quelldatei
-				openPath = openFileDialog1.FileName.ToString();
+				string openPath = openFileDialog1.FileName; //Pfad der Quelldatei
 				tbx_Sensorpfad.Text = openPath;
 				
 				StreamReader streamReader = new StreamReader(openPath, System.Text.Encoding.GetEncoding(1252));
@@ -220,10 +217,9 @@ namespace Loxone_KNX_Import
                 //entferne eventuelle bestehende ESF-Dateien für den gleichen Zweck
                 adressobjekte.RemoveAll(x => x.Datenrichtung == Datenrichtung.ErwSensor);
 
-                int AnzNeueAdressen = adressobjekte.Count();
+                int AnzNeueAdressen = adressobjekte.Count;
 
-                string openPath = ""; //Pfad der Quelldatei
-                openPath = openFileDialog1.FileName.ToString();
+                string openPath = openFileDialog1.FileName; //Pfad der Quelldatei
                 tbx_ErwSensorpfad.Text = openPath;
 
                 StreamReader streamReader = new StreamReader(openPath, System.Text.Encoding.GetEncoding(1252));
@@ -274,7 +270,7 @@ namespace Loxone_KNX_Import
 
             if (openFileDialog1.FileName.Length > 0)
             {
-                Pfad = openFileDialog1.FileName.ToString();
+                Pfad = openFileDialog1.FileName;
                 tbx_LoxPfad.Text = Pfad;
 
                 try
