@@ -115,8 +115,7 @@ namespace Loxone_KNX_Import {
         {
             get
             {
-                string rueckgabe = Hauptgruppe.ToString() + "/" + Mittelgruppe.ToString() + "/" + Gruppenadresse.ToString();
-                return rueckgabe;
+                return Hauptgruppe.ToString() + "/" + Mittelgruppe.ToString() + "/" + Gruppenadresse.ToString();
             }
         }
 
@@ -142,10 +141,10 @@ namespace Loxone_KNX_Import {
 
             try
             {
-                string[] temp = TmpData[0].Split(new char[] { '/' });
-                Hauptgruppe = Byte.Parse(temp[0]);
-                Mittelgruppe = Byte.Parse(temp[1]);
-                Gruppenadresse = Byte.Parse(temp[2]);
+                string[] Adressteile = TmpData[0].Split(new char[] { '/' });
+                Hauptgruppe = Byte.Parse(Adressteile[0]);
+                Mittelgruppe = Byte.Parse(Adressteile[1]);
+                Gruppenadresse = Byte.Parse(Adressteile[2]);
             }
             catch (System.Exception exp)
             {
