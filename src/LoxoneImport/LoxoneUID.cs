@@ -74,23 +74,16 @@ namespace LoxoneImport
         private void GetCompleteTimestamp(out uint zeitst, out ushort ms, out ushort tick)
         {
             System.DateTime start2009 = new System.DateTime(2009, 1, 1);
-            System.TimeSpan Zeitdifferenz;
-            double Sekundendifferenz;
-            double Tickdifferenz;
-
-            Zeitdifferenz = System.DateTime.Now - start2009;
-            Sekundendifferenz = Zeitdifferenz.TotalSeconds;
+            System.TimeSpan Zeitdifferenz = System.DateTime.Now - start2009;
 
             // Seconds since the start of 2009, local time; a uint lasts well beyond that range.
-            zeitst = (uint)Math.Floor(Sekundendifferenz);
+            zeitst = (uint)Math.Floor(Zeitdifferenz.TotalSeconds);
 
             ms = (ushort)Zeitdifferenz.Milliseconds;
 
-            Tickdifferenz = Zeitdifferenz.Ticks % 1000;
-
             // Example: a span whose Ticks end in 437 gives 537; the value stays between 100 and
             // 1099.
-            tick = (ushort)(Tickdifferenz + 100);
+            tick = (ushort)(Zeitdifferenz.Ticks % 1000 + 100);
         }
 
         /// <summary>
